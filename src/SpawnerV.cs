@@ -73,7 +73,7 @@ namespace SpawnerV
 
             // ---- INICIALIZAR CONFIGS ---- //
                 //Carregar leitores
-                LeitorINI = new Leitor("scripts\\SpawnerV\\config.ini");
+                LeitorINI = new Leitor("scripts/SpawnerV/config.ini");
                 // Upper-cased to match the buffer, which is built from upper-cased KeyCode names.
                 string ABRIR_MENU = LeitorINI.Data["s.open"].ToUpper();
                 string SPAWN_UV = LeitorINI.Data["s.lastveh"].ToUpper();
@@ -81,8 +81,8 @@ namespace SpawnerV
                 SIV = Boolean.Parse(LeitorINI.Data["s.siv"]);
 
                 // The language file is chosen by the lower-cased s.lang value.
-                Idioma = new Leitor("scripts\\SpawnerV\\langs\\"+LeitorINI.Data["s.lang"].ToLower()+".ini");
-                AddOnV = new Leitor("scripts\\SpawnerV\\addons.ini");
+                Idioma = new Leitor("scripts/SpawnerV/langs/"+LeitorINI.Data["s.lang"].ToLower()+".ini");
+                AddOnV = new Leitor("scripts/SpawnerV/addons.ini");
             // ---- INICIALIZAR CONFIGS ---- //
 
 
