@@ -173,7 +173,7 @@ namespace GTA.Math
 {
     public struct Vector3
     {
-        public float X, Y, Z;
+        internal float X, Y, Z;
 
         public Vector3(float x, float y, float z)
         {
@@ -182,7 +182,7 @@ namespace GTA.Math
             Z = z;
         }
 
-        public float DistanceTo(Vector3 other)
+        internal float DistanceTo(Vector3 other)
         {
             return (float)System.Math.Sqrt((X - other.X) * (X - other.X) + (Y - other.Y) * (Y - other.Y) + (Z - other.Z) * (Z - other.Z));
         }
