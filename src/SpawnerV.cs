@@ -392,6 +392,8 @@ namespace SpawnerV
                 // Waits up to 500 ms for loading.
                 if (!VeiculoModel.IsLoaded) VeiculoModel.Request(500);
                 Vehicle Veiculo = World.CreateVehicle(VeiculoModel, Game.Player.Character.GetOffsetInWorldCoords(new Vector3(0f,7f,0f)));
+                // A model still loading when the wait ends gives no vehicle.
+                if (Veiculo == null) return;
                 if(VeiculoModel.IsCar) Veiculo.NumberPlate = "SpawnerV";
 
                 if (SIV)

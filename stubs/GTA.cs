@@ -158,7 +158,7 @@ namespace GTA
 
         public bool Request(int timeout)
         {
-            if (IsValid) ModelTable.Loaded.Add(name);
+            if (IsValid && ModelTable.LoadTime <= timeout) ModelTable.Loaded.Add(name);
             return IsLoaded;
         }
 
@@ -202,6 +202,9 @@ namespace GTA.Native
     {
         internal static readonly Dictionary<string, string> Kinds = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         internal static readonly HashSet<string> Loaded = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+
+        // How long a model takes to load, in ms; a test may make it longer than a script waits.
+        internal static int LoadTime;
 
         static ModelTable()
         {

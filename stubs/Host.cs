@@ -34,6 +34,7 @@ namespace GTA
         {
             scriptFile = file;
             World.Vehicles.Clear();
+            GTA.Native.ModelTable.Loaded.Clear();
             Game.Player = new Player();
             Load();
         }

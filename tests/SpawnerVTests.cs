@@ -38,6 +38,7 @@ namespace SpawnerV.Tests
         public void Dispose()
         {
             Console.SetOut(console);
+            GTA.Native.ModelTable.LoadTime = 0;
         }
 
         static void Write(string file, params string[] lines)
@@ -104,6 +105,9 @@ namespace SpawnerV.Tests
             Assert.DoesNotContain("seated", spawned);
 
             Assert.Contains("[world] adder at X:100 Y:207 Z:30 plate SpawnerV\n[subtitle] Adder spawned\n", Press("Back Down Down Return Return"));
+
+            GTA.Native.ModelTable.LoadTime = 1000;
+            Assert.EndsWith("\n[world] adder at X:100 Y:207 Z:30 deleted\n", Press("Down Return"));
         }
 
         [Fact]
