@@ -238,17 +238,17 @@ namespace SpawnerV
         //Criar categorias
         public void CriarCat(string catNome, Hashtable catHash, UIMenu Menu)
         {
-            var asd = menuPool.AddSubMenu(Menu, catNome);
+            var subMenu = menuPool.AddSubMenu(Menu, catNome);
             string[] keys = getKeysInValueOrder(catHash);
 
 
             foreach (var a in keys)
             {
-                asd.AddItem(new UIMenuItem(a));
+                subMenu.AddItem(new UIMenuItem(a));
             }
 
 
-            asd.OnItemSelect += (sender, item, index) =>
+            subMenu.OnItemSelect += (sender, item, index) =>
             {
                 if (item == sender.MenuItems[index])
                 {
@@ -322,24 +322,24 @@ namespace SpawnerV
 
         public void AddOnMenu(UIMenu Menu)
         {
-            UIMenu asd = menuPool.AddSubMenu(Menu, Idioma.Data["t26"]);
+            UIMenu subMenu = menuPool.AddSubMenu(Menu, Idioma.Data["t26"]);
 
             // With no add-ons the submenu stays empty and gets no selection handler.
             if (AddOnV.Data.Count() == 0)
             {
                 return;
             }
-            List<string> addonsRandom = AddOnV.Data.Keys.ToList();
+            List<string> addonsNomes = AddOnV.Data.Keys.ToList();
             // Add-ons are listed by display name, unlike categories, which follow their mapped
             // values.
-            addonsRandom.Sort();
-            foreach (string a in addonsRandom)
+            addonsNomes.Sort();
+            foreach (string a in addonsNomes)
             {
-                asd.AddItem(new UIMenuItem(a));
+                subMenu.AddItem(new UIMenuItem(a));
             }
 
 
-            asd.OnItemSelect += (sender, item, index) =>
+            subMenu.OnItemSelect += (sender, item, index) =>
             {
                 if (item == sender.MenuItems[index])
                 {
