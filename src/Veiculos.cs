@@ -89,9 +89,7 @@ namespace SpawnerV
         /// </summary>
         public static Hashtable BicicletasHash()
         {
-            // The local is named cyclesHash while the method is BicicletasHash. Only the returned
-            // contents matter to callers.
-            Hashtable cyclesHash = new Hashtable
+            Hashtable bicicletasHash = new Hashtable
             {
                 { "BMX", "bmx" },
                 { "Cruiser", "cruiser" },
@@ -101,7 +99,7 @@ namespace SpawnerV
                 { "Red Endurex Race", "tribike2" },
                 { "Blue Tri-Cycles Race", "tribike3" }
             };
-            return cyclesHash;
+            return bicicletasHash;
         }
 
 
@@ -116,7 +114,7 @@ namespace SpawnerV
             // Several display names map to model names with a numeric suffix ("Comet" -> "comet2",
             // "Elegy" -> "elegy2"). The display name is what the user sees, and the value must be
             // the exact model string the game expects. The two do not have to match.
-            Hashtable carsHash = new Hashtable
+            Hashtable carrosHash = new Hashtable
             {
                 { "Adder", "adder" },
                 { "Asea", "asea" },
@@ -306,7 +304,7 @@ namespace SpawnerV
                 { "Blista (Go Go Monkey)", "blista3"},
             };
             // Returns a fresh table. Changes a caller makes are lost on the next call.
-            return carsHash;
+            return carrosHash;
         }
 
 
@@ -319,7 +317,7 @@ namespace SpawnerV
         {
 
             // Keep display names unique. Variants are told apart by a suffix in parentheses.
-            Hashtable trucksHash = new Hashtable
+            Hashtable caminhoesHash = new Hashtable
             {
                 { "Barracks (With Backcover)", "barracks" },
                 { "Barracks (Semi)", "barracks2" },
@@ -346,7 +344,7 @@ namespace SpawnerV
                 { "Mule (No Livery)", "mule3" },
                 { "Barracks (New Cover)", "barracks3" },
             };
-            return trucksHash;
+            return caminhoesHash;
         }
 
 
@@ -360,7 +358,7 @@ namespace SpawnerV
 
             // Each pair becomes one entry, so Count here equals the number of lines in this
             // initializer.
-            Hashtable specialHash = new Hashtable
+            Hashtable especiaisHash = new Hashtable
             {
                 { "Blazer (Hotrod)", "blazer3" },
                 { "Blimp", "blimp" },
@@ -400,7 +398,7 @@ namespace SpawnerV
                 { "Marshall", "marshall" },
                 { "Blimp (Xero)", "blimp2" },
             };
-            return specialHash;
+            return especiaisHash;
         }
 
 
@@ -443,7 +441,7 @@ namespace SpawnerV
 
             // Display names are free text and may contain spaces and parentheses. Only the value
             // is passed on as a model name.
-            Hashtable motoHash = new Hashtable
+            Hashtable motosHash = new Hashtable
             {
                 { "Akuma", "akuma" },
                 { "Bagger", "bagger" },
@@ -471,7 +469,7 @@ namespace SpawnerV
                 { "Lectro", "lectro" },
                 { "Vindicator", "vindicator" },
             };
-            return motoHash;
+            return motosHash;
         }
 
 
@@ -482,7 +480,7 @@ namespace SpawnerV
         {
 
             // The comparer is case-sensitive, as in every other table here.
-            Hashtable busHash = new Hashtable
+            Hashtable onibusHash = new Hashtable
             {
                 { "Airport Bus", "airbus" },
                 { "Bus", "bus" },
@@ -490,7 +488,7 @@ namespace SpawnerV
                 { "Prison Bus", "pbus" },
                 { "Rental", "rentalbus" },
             };
-            return busHash;
+            return onibusHash;
         }
 
 
@@ -545,7 +543,7 @@ namespace SpawnerV
             // Two different display names here map to the same model name "caddy". Both entries
             // are counted by Count and by NumVeiculos, so the totals are entry counts, not counts
             // of distinct models.
-            Hashtable varioHash = new Hashtable
+            Hashtable variadosHash = new Hashtable
             {
                 { "Ambulance", "ambulance" },
                 { "Airport (FlyUS)", "airtug" },
@@ -567,7 +565,7 @@ namespace SpawnerV
                 { "Trash", "trash" },
                 { "Trash (Rusty Back)", "trash2" },
             };
-            return varioHash;
+            return variadosHash;
         }
 
         
