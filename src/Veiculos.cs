@@ -580,10 +580,7 @@ namespace SpawnerV
             // counts twice, and two names for one model also count twice. For example, the boats
             // (15), bicycles (7) and buses (5) tables alone add 27. A new category method must be
             // added to this sum or its vehicles are left out of the total.
-            int NumVeiculos = AvioesHash().Count + BarcosHash().Count + BicicletasHash().Count + CarrosHash().Count + CaminhoesHash().Count + EspeciaisHash().Count + HeliHash().Count + MotosHash().Count + OnibusHash().Count + TrailersHash().Count + VariadosHash().Count;
-            // The local shares the method's name, which C# allows because it is only a local
-            // variable.
-            return NumVeiculos;
+            return AvioesHash().Count + BarcosHash().Count + BicicletasHash().Count + CarrosHash().Count + CaminhoesHash().Count + EspeciaisHash().Count + HeliHash().Count + MotosHash().Count + OnibusHash().Count + TrailersHash().Count + VariadosHash().Count;
         }
 
 
